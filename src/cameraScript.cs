@@ -288,8 +288,7 @@ public class cameraScript : MonoBehaviour
 
       
         GUI.Label(new Rect(110,98,250,80),""+ shooterScript.TotalStokes,hiTextStyle);
-        // The "0" is fixed text, so 90 seconds shows "01:30" but 5 seconds shows "00:5".
-        GUI.Label(new Rect(1120,98,250,80),"0"+minutes+":"+seconds,hiTextStyle);
+        GUI.Label(new Rect(1120,98,250,80),"0"+minutes+":"+seconds.ToString("00"),hiTextStyle);
 
 
 
