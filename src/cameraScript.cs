@@ -430,10 +430,10 @@ public class cameraScript : MonoBehaviour
 
 
                  // Setting gameEnded stops the countdown in Update, so GameTime and the score stay
-                 // fixed from now on.
-                 gameEnded = true;
+                 // fixed from now on. The best is looked up and saved once, so highScore keeps the old one.
                  Gamescore = Mathf.Floor(GameTime);
-                 highScoreFinder();//find high score
+                 if (!gameEnded) highScoreFinder();//find high score
+                 gameEnded = true;
 
                  GUI.Label(new Rect(460, 290, 340, 80), "SCORE: " + Gamescore, hiTextStyle1);//score label to show details
                  GUI.Label(new Rect(460, 240, 340, 80), "HIGHSCORE: " + highScore, hiTextStyle1);//score label to show details
