@@ -35,8 +35,8 @@ public static class Program
 		for (int level = 1; level <= 20; level++)
 			Engine.AddScene("level" + level, Level);
 		Application.LoadLevel(0);
-		Engine.Frame();
-		Engine.Frame();
+		// The frame whose end loads it, then the first that draws it.
+		Frames(2);
 	}
 
 	public static void Play(string command)
@@ -73,8 +73,7 @@ public static class Program
 				return;
 		}
 		// The frame of the release or key, then one that shows what it did.
-		Engine.Frame();
-		Engine.Frame();
+		Frames(2);
 	}
 
 	public static void Frames(int count)
