@@ -143,10 +143,9 @@ public class shooterScript : MonoBehaviour {
 		force=pointArrow.transform.eulerAngles.y;
 
 		TotalStokes++;
-		if(pressButtonForce<=1.7f){
+		if(pressButtonForce<=1.7f&&pressButtonForce>1.3f){
 			pressButtonForce=.8f;
-		}
-		if(pressButtonForce<=1.3f){
+		}else if(pressButtonForce<=1.3f){
 			pressButtonForce=0.2f;
 		}
 		GameObject obj = GameObject.FindWithTag("MainCamera");

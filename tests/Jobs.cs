@@ -159,9 +159,12 @@ public class LevelJobs : Play
 		Do("wait 5");
 		Assert.Equal(0, body.velocity.magnitude);
 		Assert.True(GameObject.Find("pointer").activeSelf);
-		Do("hold 1120 660 20");
+		// A short press between 1.3 and 1.7 shoots at 0.8 of the push, not 0.2, which halts at once.
+		Do("hold 1120 660 4");
+		Assert.True(body.velocity.z > 1.3f);
+		Do("wait 5", "hold 1120 660 20");
 		Assert.True(body.velocity.z > weak);
-		Assert.Equal(2, shooterScript.TotalStokes);
+		Assert.Equal(3, shooterScript.TotalStokes);
 	}
 
 	[Fact]
