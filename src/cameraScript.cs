@@ -581,9 +581,9 @@ public class cameraScript : MonoBehaviour
 
             
           
-           // Input.GetTouch(0) needs an active touch, so this rotation path assumes a touch
+           // Input.GetTouch(0) needs an active touch, so this rotation path turns only on a touch
            // screen.
-           if (Input.GetTouch(0).phase == TouchPhase.Moved)
+           if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Moved)
 
            {
                  

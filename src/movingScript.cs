@@ -17,7 +17,7 @@ public class movingScript : MonoBehaviour {
 
 		if (Input.GetMouseButton (0)&&!cameraScript.movment&&!cameraScript.blockMyCurser) {
 
-			if (Input.GetTouch(0).phase==TouchPhase.Moved) {
+			if (Input.touchCount>0&&Input.GetTouch(0).phase==TouchPhase.Moved) {
 				// A horizontal drag rotates the view around the world up axis, at twice the
 				// mouse-X delta.
 				transform.RotateAround(target.position,Vector3.up,Input.GetAxis("Mouse X")*2);

@@ -23,6 +23,7 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int button) => released;
 		public static bool GetKeyDown(KeyCode key) => back;
 		public static float GetAxis(string axisName) => axisName == "Mouse X" ? dx : 0;
+		public static int touchCount => held || released ? 1 : 0;
 		public static Touch GetTouch(int index) => new Touch { phase = dx != 0 ? TouchPhase.Moved : held ? TouchPhase.Stationary : TouchPhase.Ended };
 	}
 }
