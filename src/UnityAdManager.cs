@@ -3,8 +3,7 @@ using UnityEngine.Advertisements;
 using System.Collections;
 
 /// <summary>
-/// Follows the ball, draws the HUD and the pause, game-over and level-cleared screens, runs the
-/// countdown and saves scores.
+/// Starts Unity Ads and shows a video ad each time the "pause" pref is set to 1.
 /// </summary>
 public class UnityAdManager : MonoBehaviour
 {

@@ -1,5 +1,9 @@
 using UnityEngine;
 
+/// <summary>
+/// Follows the ball, draws the HUD and the pause, game-over and level-cleared screens, runs the
+/// countdown and saves scores.
+/// </summary>
 public class cameraScript : MonoBehaviour
 {
     public Transform target;//ball
