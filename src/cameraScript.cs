@@ -27,8 +27,8 @@ public class cameraScript : MonoBehaviour
 	public float seconds;  
     public GameObject game;
 
-    public static bool movment = false;
-    public static bool blockMyCurser = false;
+    public static bool movement = false;
+    public static bool blockMyCursor = false;
     public static bool handler = false;
 
     public GameObject tempPointer;
@@ -84,8 +84,8 @@ public class cameraScript : MonoBehaviour
 
         // These statics outlive a scene load, so each restart or new level must reset them here or
         // the old state carries over.
-        movment = false;
-        blockMyCurser = false;
+        movement = false;
+        blockMyCursor = false;
         nextLevel.loadNextLevel = 0;
         // Score is the whole seconds left when the level is cleared, so 120 is also the highest
         // score a level can give.
@@ -291,7 +291,7 @@ public class cameraScript : MonoBehaviour
         GUI.DrawTexture(new Rect(1044,40,263,126),timeTexture);
 
       
-        GUI.Label(new Rect(110,98,250,80),""+ shooterScript.TotalStokes,hiTextStyle);
+        GUI.Label(new Rect(110,98,250,80),""+ shooterScript.TotalStrokes,hiTextStyle);
         GUI.Label(new Rect(1120,98,250,80),"0"+minutes+":"+seconds.ToString("00"),hiTextStyle);
 
 
@@ -441,7 +441,7 @@ public class cameraScript : MonoBehaviour
 
                  GUI.Label(new Rect(460, 290, 340, 80), "SCORE: " + Gamescore, hiTextStyle1);//score label to show details
                  GUI.Label(new Rect(460, 240, 340, 80), "HIGHSCORE: " + highScore, hiTextStyle1);//score label to show details
-                 GUI.Label(new Rect(460, 340, 340, 80), "STROKES: " + shooterScript.TotalStokes, hiTextStyle1);//score label to show details
+                 GUI.Label(new Rect(460, 340, 340, 80), "STROKES: " + shooterScript.TotalStrokes, hiTextStyle1);//score label to show details
 
 
                  if (GUI.Button(new Rect(185, 450, 182, 62), "", myskin.customStyles[33]))//go to home screen the menu screen
@@ -532,7 +532,7 @@ public class cameraScript : MonoBehaviour
                 {
                     instiatemyStuff = true;
                     shooterScript.resetGame = false;
-                    movment = false;
+                    movement = false;
                     pointerNew.SetActive(true);
                 }
                 
@@ -570,16 +570,16 @@ public class cameraScript : MonoBehaviour
        if (rect.Contains(Input.mousePosition))
            {
              handler = true;
-             blockMyCurser = true;
+             blockMyCursor = true;
            }
        else
            {
-               blockMyCurser = false;
+               blockMyCursor = false;
 
            }
 
 
-       if (Input.GetMouseButton(0) && movment == false && blockMyCurser == false)
+       if (Input.GetMouseButton(0) && movement == false && blockMyCursor == false)
        {
 
 

@@ -15,7 +15,7 @@ public class movingScript : MonoBehaviour {
 	
 	void Update () {
 
-		if (Input.GetMouseButton (0)&&!cameraScript.movment&&!cameraScript.blockMyCurser) {
+		if (Input.GetMouseButton (0)&&!cameraScript.movement&&!cameraScript.blockMyCursor) {
 
 			if (Input.touchCount>0&&Input.GetTouch(0).phase==TouchPhase.Moved) {
 				// A horizontal drag rotates the view around the world up axis, at twice the

@@ -16,7 +16,7 @@ public class shooterScript : MonoBehaviour {
 	public Vector3 velocity;
 	public Transform pointArrow;
 	public float force;
-	public static int TotalStokes;
+	public static int TotalStrokes;
 	public static bool once;
 	public static bool resetGame;
 	public Texture progressbarOuterr,progressInnerr;
@@ -31,7 +31,7 @@ public class shooterScript : MonoBehaviour {
 	/// </summary>
 	void Start () {
 	
-		TotalStokes = 0;
+		TotalStrokes = 0;
 		buttonRelease1 = false;
 		buttonRelease2 = false;
 		once = false;
@@ -90,7 +90,7 @@ public class shooterScript : MonoBehaviour {
 				buttonRelease2=true;
 				buttonRelease1=false;
 				move_my_ball_one_time();
-				cameraScript.movment=true;
+				cameraScript.movement=true;
 				if(PlayerPrefs.GetInt("sound")==0)
 				{
 					audio.PlayOneShot(hitSound);
@@ -124,7 +124,7 @@ public class shooterScript : MonoBehaviour {
 				cameraScript.timeDelay=1;
 				cameraScript.destroyMyBall=false;
 				cameraScript.instiatemyStuff=false;
-				cameraScript.blockMyCurser=false;
+				cameraScript.blockMyCursor=false;
 				PressTime=1;
 				once=false;
 				Debug.Log("Now intiate");
@@ -142,7 +142,7 @@ public class shooterScript : MonoBehaviour {
 		
 		force=pointArrow.transform.eulerAngles.y;
 
-		TotalStokes++;
+		TotalStrokes++;
 		if(pressButtonForce<=1.7f&&pressButtonForce>1.3f){
 			pressButtonForce=.8f;
 		}else if(pressButtonForce<=1.3f){

@@ -153,7 +153,7 @@ public class LevelJobs : Play
 		var body = GameObject.Find("ball").GetComponent<Rigidbody>();
 		float weak = body.velocity.z;
 		Assert.True(weak > 1.3f);
-		Assert.Equal(1, shooterScript.TotalStokes);
+		Assert.Equal(1, shooterScript.TotalStrokes);
 		Assert.Equal(1, Said("sound hitSound"));
 		Assert.False(GameObject.Find("pointer").activeSelf);
 		Do("wait 5");
@@ -164,7 +164,7 @@ public class LevelJobs : Play
 		Assert.True(body.velocity.z > 1.3f);
 		Do("wait 5", "hold 1120 660 20");
 		Assert.True(body.velocity.z > weak);
-		Assert.Equal(3, shooterScript.TotalStokes);
+		Assert.Equal(3, shooterScript.TotalStrokes);
 	}
 
 	[Fact]

@@ -74,7 +74,7 @@ public class Rules : Play
 		Do("tap 900 600", "tap 298 343");
 		Clear();
 		Do("wait 3");
-		Assert.Equal(1, shooterScript.TotalStokes);
+		Assert.Equal(1, shooterScript.TotalStrokes);
 		Assert.True(nextLevel.loadNextLevel == 1);
 		Assert.DoesNotContain(Lines, line => line.StartsWith("sound ") || line.StartsWith("music "));
 	}
