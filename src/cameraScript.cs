@@ -34,10 +34,10 @@ public class cameraScript : MonoBehaviour
     public GameObject tempPointer;
     public GameObject Originalpointer;
 
-    public static bool destroyMyBall = false;
+    public static bool pointerHidden = false;
     public bool instiateOnetime = false;
     public Vector3 pointerLoc;
-    public static bool instiatemyStuff=false;
+    public static bool pointerShown=false;
 
     Rect rect = new Rect((float)(Screen.width - 200), 0, 200, 200);
     public float distance = 12.0f;
@@ -54,7 +54,7 @@ public class cameraScript : MonoBehaviour
 
     public static float cameraMoveDirection =12f;
 
-    public static bool gamePauseButton = false;
+    public static bool gamePaused = false;
 
     public Font robotoBoldCondeced;
     public Font mistral;
@@ -86,7 +86,7 @@ public class cameraScript : MonoBehaviour
         // the old state carries over.
         movement = false;
         blockMyCursor = false;
-        nextLevel.loadNextLevel = 0;
+        nextLevel.levelCleared = 0;
         // Score is the whole seconds left when the level is cleared, so 120 is also the highest
         // score a level can give.
         GameTime = 120;
@@ -301,14 +301,14 @@ public class cameraScript : MonoBehaviour
         {
             // A timeScale of 0 stops Update's countdown because Time.deltaTime is then 0.
             Time.timeScale = 0;
-            gamePauseButton = true;
+            gamePaused = true;
             // The banner flag is set here and cleared on first use, so it is shown once per pause,
             // not every OnGUI call.
             isPauseAd = true;
           
         }
 
-        if (gamePauseButton)
+        if (gamePaused)
         {
           // show ad when game pauses
             if (isPauseAd)
@@ -322,7 +322,7 @@ public class cameraScript : MonoBehaviour
             {
                 AdsManager.SharedObject().HideBanner();
                 Time.timeScale = 1;
-                gamePauseButton = false;
+                gamePaused = false;
                  
             }
 
@@ -330,7 +330,7 @@ public class cameraScript : MonoBehaviour
             {
                  AdsManager.SharedObject().HideBanner();
                 Time.timeScale = 1;
-                gamePauseButton = false;
+                gamePaused = false;
                 Application.LoadLevel(Application.loadedLevel);//Restart Level
 
             }
@@ -341,7 +341,7 @@ public class cameraScript : MonoBehaviour
                 // mainMenu.ScreenNo is set after LoadLevel because the load only happens at the
                 // end of the frame.
                 Application.LoadLevel("mainMenu");
-                gamePauseButton = false;
+                gamePaused = false;
        
                 mainMenu.ScreenNo = 1;
                 Time.timeScale = 1;
@@ -396,7 +396,7 @@ public class cameraScript : MonoBehaviour
         }
 
 
-        if (nextLevel.loadNextLevel == 1)
+        if (nextLevel.levelCleared == 1)
         {
 
 
@@ -513,10 +513,10 @@ public class cameraScript : MonoBehaviour
         }
      
 
-        if (shooterScript.buttonRelease2 && !destroyMyBall)
+        if (shooterScript.shotReleased && !pointerHidden)
         {
 
-            destroyMyBall = true;
+            pointerHidden = true;
             pointerNew.SetActive(false);
 
         }
@@ -524,13 +524,13 @@ public class cameraScript : MonoBehaviour
 
 
         // The pointer returns only once the ball has fully stopped and the timing window holds.
-        if (shooterScript.resetGame && !instiatemyStuff&&(Mathf.Round(timeDelay)==3))
+        if (shooterScript.resetGame && !pointerShown&&(Mathf.Round(timeDelay)==3))
         {
             if(target.GetComponent<Rigidbody>().velocity.magnitude <=1.3f)
             {
                 if (target.GetComponent<Rigidbody>().velocity.magnitude == 0f)
                 {
-                    instiatemyStuff = true;
+                    pointerShown = true;
                     shooterScript.resetGame = false;
                     movement = false;
                     pointerNew.SetActive(true);

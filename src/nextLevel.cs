@@ -6,7 +6,7 @@ using UnityEngine;
 public class nextLevel : MonoBehaviour {
 	public GameObject ball;
 	public Texture background;
-	public static float loadNextLevel;
+	public static float levelCleared;
 	public AudioClip holeSound;	
 	public static float timeAfterhole=0;
 	public static bool isLevelCompleteAd;
@@ -15,7 +15,7 @@ public class nextLevel : MonoBehaviour {
 		
 		
 		// Static flags are read by other scripts. A nonzero value hides the shot controls.
-		loadNextLevel=1;
+		levelCleared=1;
 		timeAfterhole=0;
 		if(PlayerPrefs.GetInt("sound")==0)
 		{
@@ -28,7 +28,7 @@ public class nextLevel : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Reset in Start, because static values otherwise carry over from the previous level.
-		loadNextLevel=0;
+		levelCleared=0;
 	}
 	
 }

@@ -10,14 +10,14 @@ public class shooterScript : MonoBehaviour {
 	
 	
 	public GUISkin skin;
-	public static bool buttonRelease1;
-	public static bool buttonRelease2;
+	public static bool buttonHeld;
+	public static bool shotReleased;
 	public Vector3 point;
 	public Vector3 velocity;
 	public Transform pointArrow;
 	public float force;
 	public static int TotalStrokes;
-	public static bool once;
+	public static bool shotInFlight;
 	public static bool resetGame;
 	public Texture progressbarOuterr,progressInnerr;
 	public AudioClip hitSound;
@@ -32,9 +32,9 @@ public class shooterScript : MonoBehaviour {
 	void Start () {
 	
 		TotalStrokes = 0;
-		buttonRelease1 = false;
-		buttonRelease2 = false;
-		once = false;
+		buttonHeld = false;
+		shotReleased = false;
+		shotInFlight = false;
 		resetGame = false;
 	
 	}
@@ -47,7 +47,7 @@ public class shooterScript : MonoBehaviour {
 		Vector3 guiScale = new Vector3 (Screen.width / ScreenWidth, Screen.height / ScreenHeight, 1.0f);
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, guiScale);
 		
-		if(!cameraScript.gamePauseButton&&nextLevel.loadNextLevel==0&&cameraScript.GameTime>=1){
+		if(!cameraScript.gamePaused&&nextLevel.levelCleared==0&&cameraScript.GameTime>=1){
 		
 			GUI.DrawTexture (new Rect(1100,240,38,323), progressbarOuterr);
 			// A negative height draws the bar upward from y=575. PressTime runs from 1 to 5, so
@@ -55,12 +55,12 @@ public class shooterScript : MonoBehaviour {
 			GUI.DrawTexture (new Rect(1100,575,38,-((progreelengthh/5)*PressTime)), progressInnerr);
 
 		}
-		if(!cameraScript.gamePauseButton&&nextLevel.loadNextLevel==0&&cameraScript.GameTime>=1){
+		if(!cameraScript.gamePaused&&nextLevel.levelCleared==0&&cameraScript.GameTime>=1){
 			
-			if(GUI.RepeatButton(new Rect(1000, 540, 241, 239),"", skin.customStyles[0])&&!buttonRelease2)
+			if(GUI.RepeatButton(new Rect(1000, 540, 241, 239),"", skin.customStyles[0])&&!shotReleased)
 			{
 				
-				buttonRelease1=true;
+				buttonHeld=true;
 				// The charge ping-pongs while the button is held. It rises until it passes
 				// minCheck (5), then minCheck drops to 0 and the charge falls until it reaches 1,
 				// where minCheck returns to 5. Each frame adds or subtracts deltaTime+0.1.
@@ -85,10 +85,10 @@ public class shooterScript : MonoBehaviour {
 				}
 			}
 			
-			else if(Input.GetMouseButtonUp(0)&&buttonRelease1)
+			else if(Input.GetMouseButtonUp(0)&&buttonHeld)
 			{
-				buttonRelease2=true;
-				buttonRelease1=false;
+				shotReleased=true;
+				buttonHeld=false;
 				move_my_ball_one_time();
 				cameraScript.movement=true;
 				if(PlayerPrefs.GetInt("sound")==0)
@@ -106,7 +106,7 @@ public class shooterScript : MonoBehaviour {
 		Vector3 speedz=rigidbody.velocity;
 		// Once the ball has been shot and slows to 1.3 or less, it is halted and all shot state is
 		// reset for the next stroke.
-		if(speedz.magnitude<=1.3&&once)
+		if(speedz.magnitude<=1.3&&shotInFlight)
 			
 		{
 			
@@ -117,16 +117,16 @@ public class shooterScript : MonoBehaviour {
 				rigidbody.velocity=new Vector3(0,0,0);
 				rigidbody.angularVelocity=Vector3.zero;;
 				
-				buttonRelease1=false;
-				buttonRelease2=false;
+				buttonHeld=false;
+				shotReleased=false;
 				resetGame=true;
 				pressButtonForce=1;
 				cameraScript.timeDelay=1;
-				cameraScript.destroyMyBall=false;
-				cameraScript.instiatemyStuff=false;
+				cameraScript.pointerHidden=false;
+				cameraScript.pointerShown=false;
 				cameraScript.blockMyCursor=false;
 				PressTime=1;
-				once=false;
+				shotInFlight=false;
 				Debug.Log("Now intiate");
 				
 			}
@@ -157,7 +157,7 @@ public class shooterScript : MonoBehaviour {
 	
 		
 		// Marks a shot in flight so that Update starts watching for the ball to stop.
-		once=true;
+		shotInFlight=true;
 		PressTime=1;
 	}
 }

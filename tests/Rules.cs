@@ -75,7 +75,7 @@ public class Rules : Play
 		Clear();
 		Do("wait 3");
 		Assert.Equal(1, shooterScript.TotalStrokes);
-		Assert.True(nextLevel.loadNextLevel == 1);
+		Assert.True(nextLevel.levelCleared == 1);
 		Assert.DoesNotContain(Lines, line => line.StartsWith("sound ") || line.StartsWith("music "));
 	}
 }
