@@ -39,7 +39,7 @@ public class cameraScript : MonoBehaviour
     public Vector3 pointerLoc;
     public static bool pointerShown=false;
 
-    Rect rect = new Rect((float)(Screen.width - 200), 0, 200, 200);
+    Rect rect = new Rect(Screen.width - 200, 0, 200, 200);
     public float distance = 12.0f;
     public float height = 5.0f;
 
@@ -277,22 +277,22 @@ public class cameraScript : MonoBehaviour
         Vector3 scale = new Vector3(Screen.width / 1280.0f, Screen.height / 800.0f, 1.0f);
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 
-        GUIStyle hiTextStyle = new GUIStyle(GUI.skin.label);
-        GUIStyle hiTextStyle1 = new GUIStyle(GUI.skin.label);
-        hiTextStyle1.fontSize = 45;
-        hiTextStyle.fontSize=45;
-        hiTextStyle.normal.textColor = Color.white;
-        hiTextStyle1.normal.textColor = Color.white;
-        hiTextStyle.font = mistral;
-        hiTextStyle1.font = robotoBoldCondeced; 
+        GUIStyle hudTextStyle = new GUIStyle(GUI.skin.label);
+        GUIStyle scoreTextStyle = new GUIStyle(GUI.skin.label);
+        scoreTextStyle.fontSize = 45;
+        hudTextStyle.fontSize=45;
+        hudTextStyle.normal.textColor = Color.white;
+        scoreTextStyle.normal.textColor = Color.white;
+        hudTextStyle.font = mistral;
+        scoreTextStyle.font = robotoBoldCondeced; 
         //make the timer and hits texture visible
 
         GUI.DrawTexture(new Rect(0,40,263,126),HitsTexture);
         GUI.DrawTexture(new Rect(1044,40,263,126),timeTexture);
 
       
-        GUI.Label(new Rect(110,98,250,80),""+ shooterScript.TotalStrokes,hiTextStyle);
-        GUI.Label(new Rect(1120,98,250,80),"0"+minutes+":"+seconds.ToString("00"),hiTextStyle);
+        GUI.Label(new Rect(110,98,250,80),""+ shooterScript.TotalStrokes,hudTextStyle);
+        GUI.Label(new Rect(1120,98,250,80),"0"+minutes+":"+seconds.ToString("00"),hudTextStyle);
 
 
 
@@ -439,9 +439,9 @@ public class cameraScript : MonoBehaviour
                  if (!gameEnded) highScoreFinder();//find high score
                  gameEnded = true;
 
-                 GUI.Label(new Rect(460, 290, 340, 80), "SCORE: " + Gamescore, hiTextStyle1);//score label to show details
-                 GUI.Label(new Rect(460, 240, 340, 80), "HIGHSCORE: " + highScore, hiTextStyle1);//score label to show details
-                 GUI.Label(new Rect(460, 340, 340, 80), "STROKES: " + shooterScript.TotalStrokes, hiTextStyle1);//score label to show details
+                 GUI.Label(new Rect(460, 290, 340, 80), "SCORE: " + Gamescore, scoreTextStyle);//score label to show details
+                 GUI.Label(new Rect(460, 240, 340, 80), "HIGHSCORE: " + highScore, scoreTextStyle);//score label to show details
+                 GUI.Label(new Rect(460, 340, 340, 80), "STROKES: " + shooterScript.TotalStrokes, scoreTextStyle);//score label to show details
 
 
                  if (GUI.Button(new Rect(185, 450, 182, 62), "", myskin.customStyles[33]))//go to home screen the menu screen

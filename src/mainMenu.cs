@@ -573,8 +573,7 @@ public class mainMenu : MonoBehaviour {
 	public static int GetSDKLevel() {
 		System.IntPtr clazz = AndroidJNI.FindClass("android.os.Build$VERSION");
 		var fieldID = AndroidJNI.GetStaticFieldID(clazz , "SDK_INT", "I");
-		var sdkLevel = AndroidJNI.GetStaticIntField(clazz , fieldID );
-		return sdkLevel;
+		return AndroidJNI.GetStaticIntField(clazz , fieldID );
 	}
 	private void Load()
 	{

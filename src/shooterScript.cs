@@ -103,10 +103,9 @@ public class shooterScript : MonoBehaviour {
 	
 	void Update () {
 		
-		Vector3 speedz=rigidbody.velocity;
 		// Once the ball has been shot and slows to 1.3 or less, it is halted and all shot state is
 		// reset for the next stroke.
-		if(speedz.magnitude<=1.3&&shotInFlight)
+		if(rigidbody.velocity.magnitude<=1.3&&shotInFlight)
 			
 		{
 			
@@ -115,7 +114,7 @@ public class shooterScript : MonoBehaviour {
 			{
 				
 				rigidbody.velocity=new Vector3(0,0,0);
-				rigidbody.angularVelocity=Vector3.zero;;
+				rigidbody.angularVelocity=Vector3.zero;
 				
 				buttonHeld=false;
 				shotReleased=false;
@@ -148,9 +147,9 @@ public class shooterScript : MonoBehaviour {
 		}else if(pressButtonForce<=1.3f){
 			pressButtonForce=0.2f;
 		}
-		GameObject obj = GameObject.FindWithTag("MainCamera");
-		rigidbody.AddForce(((transform.position.x-obj.transform.position.x))
-		                   * 1000*pressButtonForce,0, ((transform.position.z-obj.transform.position.z))
+		GameObject mainCamera = GameObject.FindWithTag("MainCamera");
+		rigidbody.AddForce(((transform.position.x-mainCamera.transform.position.x))
+		                   * 1000*pressButtonForce,0, ((transform.position.z-mainCamera.transform.position.z))
 		                   * 1000*pressButtonForce);
 		
 		
