@@ -9,7 +9,7 @@ public class cameraScript : MonoBehaviour
     public Transform target;//ball
     public Transform camera;
     public Transform flag;
-    public static float GameTime = 120;
+    public static float GameTime = shooterScript.gameTime;
 
     public Texture LevelClearedTexture;
     public Texture LevelPausedTexture;
@@ -89,7 +89,7 @@ public class cameraScript : MonoBehaviour
         nextLevel.levelCleared = 0;
         // Score is the whole seconds left when the level is cleared, so 120 is also the highest
         // score a level can give.
-        GameTime = 120;
+        GameTime = shooterScript.gameTime;
         gameEnded = false;
         gmeOverBool = false;
         hitSoundOnceCleard = false;
@@ -274,7 +274,7 @@ public class cameraScript : MonoBehaviour
 	void OnGUI(){
 
         // The GUI is laid out for 1280x800 and scaled; on 1920x1080 the scale is 1.5 by 1.35.
-        Vector3 scale = new Vector3(Screen.width / 1280.0f, Screen.height / 800.0f, 1.0f);
+        Vector3 scale = new Vector3(Screen.width / shooterScript.ScreenWidth, Screen.height / shooterScript.ScreenHeight, 1.0f);
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 
         GUIStyle hudTextStyle = new GUIStyle(GUI.skin.label);
@@ -316,7 +316,7 @@ public class cameraScript : MonoBehaviour
                 AdsManager.SharedObject().ShowBanner();
                 isPauseAd = false;
             }
-            GUI.DrawTexture(new Rect(0, 0, 1280, 800), blackPati);
+            GUI.DrawTexture(new Rect(0, 0, shooterScript.ScreenWidth, shooterScript.ScreenHeight), blackPati);
             GUI.DrawTexture(new Rect(290, 220, 648, 93), LevelPausedTexture);
             if (GUI.Button(new Rect(885, 438, 290, 82), "", myskin.customStyles[3]))
             {
@@ -355,7 +355,7 @@ public class cameraScript : MonoBehaviour
         if (GameTime <= 1)
         {
 
-            GUI.DrawTexture(new Rect(0, 0, 1280, 800), blackPati);
+            GUI.DrawTexture(new Rect(0, 0, shooterScript.ScreenWidth, shooterScript.ScreenHeight), blackPati);
             GUI.DrawTexture(new Rect(290, 250, 648, 93), gmeOverTexture);
 
             if (gameover.isGameOverAd)
@@ -405,7 +405,7 @@ public class cameraScript : MonoBehaviour
                  // to 3 second window.
                  nextLevel.timeAfterhole+=Time.deltaTime;
 
-                 GUI.DrawTexture(new Rect(0, 0, 1280, 800), blackPati);
+                 GUI.DrawTexture(new Rect(0, 0, shooterScript.ScreenWidth, shooterScript.ScreenHeight), blackPati);
                  GUI.DrawTexture(new Rect(290, 140, 648, 93), LevelClearedTexture);
 
 

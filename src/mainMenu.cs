@@ -49,7 +49,7 @@ public class mainMenu : MonoBehaviour {
 	void OnGUI(){
 		// All rects below are in 1280x800 units. On a 1920x1200 screen the scale is 1.5 on both
 		// axes, so a 98-unit button draws at 147 pixels.
-		Vector3 guiScale = new Vector3 (Screen.width / 1280.0f, Screen.height / 800.0f, 1.0f);
+		Vector3 guiScale = new Vector3 (Screen.width / shooterScript.ScreenWidth, Screen.height / shooterScript.ScreenHeight, 1.0f);
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, guiScale);
 		if(showInterstitialOnce)
 		{
@@ -63,7 +63,7 @@ public class mainMenu : MonoBehaviour {
 		}
 		if(ScreenNo==0)
 		{
-			GUI.DrawTexture(new Rect(0, 0, 1280, 800), background);
+			GUI.DrawTexture(new Rect(0, 0, shooterScript.ScreenWidth, shooterScript.ScreenHeight), background);
 			GUI.DrawTexture(new Rect(45, 105, 602, 161), gameTitle);
 			
 			// Each click sound checks "sound" at the moment of the click, so toggling it takes
@@ -147,7 +147,7 @@ public class mainMenu : MonoBehaviour {
 		if(ScreenNo==1)
 		{
 			
-			GUI.DrawTexture(new Rect(0, 0, 1280, 800), background1);
+			GUI.DrawTexture(new Rect(0, 0, shooterScript.ScreenWidth, shooterScript.ScreenHeight), background1);
 			GUI.DrawTexture(new Rect(116, 145, 1047, 509), levelScreen);
 			// First page of level select, covering holes 1 to 10. Level 1 has no unlock check, so
 			// it is always playable.
@@ -522,7 +522,7 @@ public class mainMenu : MonoBehaviour {
 		{
 			// A full-screen button with style 41 covers everything, so any tap dismisses the
 			// overlay.
-			if (GUI.Button(new Rect(0, 0, 1280, 800), "", skin.customStyles [41]))
+			if (GUI.Button(new Rect(0, 0, shooterScript.ScreenWidth, shooterScript.ScreenHeight), "", skin.customStyles [41]))
 			{
 				ScreenNo=0;
 			}
@@ -533,8 +533,8 @@ public class mainMenu : MonoBehaviour {
 		if(ScreenNo==3)
 		{
 			
-			GUI.DrawTexture(new Rect(0, 0, 1280, 800), background1);
-			GUI.DrawTexture(new Rect(0, 0, 1280, 800), blackPati);
+			GUI.DrawTexture(new Rect(0, 0, shooterScript.ScreenWidth, shooterScript.ScreenHeight), background1);
+			GUI.DrawTexture(new Rect(0, 0, shooterScript.ScreenWidth, shooterScript.ScreenHeight), blackPati);
 			GUI.DrawTexture(new Rect(180, 170,921,111	), quitttt);
 			// Application.Quit ends the app on Android. In the editor it does nothing.
 			if (GUI.Button (new Rect (370, 350, 154, 121), "", skin.customStyles [38]))
